@@ -69,7 +69,7 @@ public class IAP_Start : MonoBehaviour {
     public void onMarketPurchaseCancelled(PurchasableVirtualItem pvi) {
 
        // On cancel, Soomla's balance is reset to the saved coin count so both agree.
-       StoreInfo.Currencies[0].ResetBalance(PlayerPrefs.GetInt("Coins",0));
+       StoreInfo.Currencies[0].ResetBalance(PlayerPrefs.GetInt("Coins",5));
 
     }
 
@@ -82,7 +82,7 @@ public class IAP_Start : MonoBehaviour {
         try {
             // PlayerPrefs holds the coin count the game uses, so it overwrites Soomla's balance on
             // start.
-            StoreInfo.Currencies[0].ResetBalance(PlayerPrefs.GetInt("Coins",0));
+            StoreInfo.Currencies[0].ResetBalance(PlayerPrefs.GetInt("Coins",5));
         } catch {
 
         }

@@ -36,6 +36,9 @@ public class Full_Screen_Ad : MonoBehaviour {
     {
         string adUnitId = "YOUR_INTERSTITIAL_AD_UNIT_ID";
 
+        if (interstitial != null) {
+            interstitial.Destroy();
+        }
         interstitial = new InterstitialAd(adUnitId);
 
 

@@ -45,6 +45,7 @@ public class IAP_Start : MonoBehaviour {
 
             try {
                 Destroy(GameObject.Find("Banner"));
+                GameObject.Find("Banner").GetComponent<Banner>().bannerView.Destroy();
             } catch {
 
             }
@@ -134,6 +135,7 @@ public class IAP_Start : MonoBehaviour {
     public void Buy_20Coins () {
 
         try {
+            StoreInfo.Currencies[0].ResetBalance(PlayerPrefs.GetInt("Coins",5));
             StoreInventory.BuyItem(IAP.Coins_20.ItemId);
 
         } catch {
@@ -144,6 +146,7 @@ public class IAP_Start : MonoBehaviour {
     public void Buy_50Coins () {
 
         try {
+            StoreInfo.Currencies[0].ResetBalance(PlayerPrefs.GetInt("Coins",5));
             StoreInventory.BuyItem(IAP.Coins_50.ItemId);
 
         } catch {
@@ -154,6 +157,7 @@ public class IAP_Start : MonoBehaviour {
     public void Buy_110Coins () {
 
         try {
+            StoreInfo.Currencies[0].ResetBalance(PlayerPrefs.GetInt("Coins",5));
             StoreInventory.BuyItem(IAP.Coins_110.ItemId);
 
         } catch {

@@ -211,13 +211,13 @@ public class Game_Tests {
 		Type("Z");
 		Assert.Equal(1, Count("ad: interstitial YOUR_INTERSTITIAL_AD_UNIT_ID shown"));
 		Type(new string('Z', 149));
-		Assert.Equal(1, Count("ad: interstitial"));
+		Assert.Equal(1, Count("INTERSTITIAL_AD_UNIT_ID shown"));
 		Type(new string('Z', 50));
-		Assert.Equal(2, Count("ad: interstitial"));
+		Assert.Equal(2, Count("INTERSTITIAL_AD_UNIT_ID shown"));
 
 		PlayerPrefs.SetInt("adfree", 1);
 		Type(new string('Z', 200));
-		Assert.Equal(2, Count("ad: interstitial"));
+		Assert.Equal(2, Count("INTERSTITIAL_AD_UNIT_ID shown"));
 	}
 
 	[Fact]
@@ -281,6 +281,10 @@ public class Game_Tests {
 		Assert.Contains("Note: Purchase completed!", Run("wait 1.9"));
 		Assert.True(GameObject.Find("Note").GetComponent<UnityEngine.UI.Text>().color.a > alpha);
 		Assert.DoesNotContain("Note:", Run("wait 0.1"));
+
+		Run("click Back", "click Start", "wait 1", "click Hint", "click Help_Button", "click CCC");
+		Billing.Pay_Next();
+		Assert.Contains("Coins: 35\n", Run("click 20"));
 	}
 
 	[Fact]
@@ -291,13 +295,14 @@ public class Game_Tests {
 		Run("click Ads");
 		Assert.Equal(1, PlayerPrefs.GetInt("adfree", 0));
 		Assert.False(GameObject.Find("Banner"));
+		Assert.Contains("ad: banner YOUR_BANNER_AD_UNIT_ID (smart banner, Top) destroyed", output.ToString());
 		Assert.DoesNotContain("Ads", Run("buttons"));
 		Assert.DoesNotContain("Ads", Run("back", "click CCC", "buttons"));
 
 		PlayerPrefs.SetInt("adfree", 0);
 		Load();
 		Assert.Equal(1, PlayerPrefs.GetInt("adfree", 0));
-		Assert.Equal(1, Count("ad: banner"));
+		Assert.Equal(1, Count("ad: banner YOUR_BANNER_AD_UNIT_ID (smart banner, Top) shown"));
 	}
 
 	[Fact]

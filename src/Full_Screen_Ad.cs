@@ -8,7 +8,7 @@ using GoogleMobileAds.Api;
 /// </summary>
 public class Full_Screen_Ad : MonoBehaviour {
     InterstitialAd interstitial;
-    int i = 0;
+    int calls = 0;
     /// <summary>
     /// The first ad comes after 50 calls; later gaps are random.
     /// </summary>
@@ -16,13 +16,13 @@ public class Full_Screen_Ad : MonoBehaviour {
 
 
 	public void show_full_screen_ad () {
-        i++;
+        calls++;
 
-        Debug.Log(i.ToString());
+        Debug.Log(calls.ToString());
 
         // With ad removal owned, the counter keeps growing but never resets.
-        if (i >= max && PlayerPrefs.GetInt("adfree",0) != 1) {
-            i = 0;
+        if (calls >= max && PlayerPrefs.GetInt("adfree",0) != 1) {
+            calls = 0;
             // Range with ints excludes the upper bound, so the next gap is 150 to 199 calls.
             max = UnityEngine.Random.Range(150,200);
 

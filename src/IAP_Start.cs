@@ -14,7 +14,7 @@ public class IAP_Start : MonoBehaviour {
     /// <summary>
     /// Frames left in the note fade-in; 0 hides the note on the next frame, -1 means idle.
     /// </summary>
-    int ma = 0;
+    int note_frames = 0;
 
     // Use this for initialization
     void Awake () {
@@ -170,8 +170,8 @@ public class IAP_Start : MonoBehaviour {
     // Update is called once per frame
     void Update () {
 
-        if (ma > 0) {
-            ma--;
+        if (note_frames > 0) {
+            note_frames--;
 
             try {
                 Text t = GameObject.Find("Note").GetComponent<Text>();
@@ -181,8 +181,8 @@ public class IAP_Start : MonoBehaviour {
             } catch {
 
             }
-        } else if (ma == 0) {
-            ma = -1;
+        } else if (note_frames == 0) {
+            note_frames = -1;
 
             try {
                 // After the countdown the note becomes fully transparent again while keeping its
@@ -198,7 +198,7 @@ public class IAP_Start : MonoBehaviour {
 
     public void Show_Note (string message) {
         // Restarts the 100-frame display even if a note is already showing.
-        ma = 100;
+        note_frames = 100;
 
         try {
             GameObject.Find("Note").GetComponent<Text>().text = message;

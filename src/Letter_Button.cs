@@ -8,7 +8,7 @@ using UnityEngine.UI;
 public class Letter_Button : MonoBehaviour {
 
 	string ns = string.Empty;
-	GameObject G;
+	GameObject Main_Camera;
 	GameObject Right;
 	GameObject Wrong;
 
@@ -23,7 +23,7 @@ public class Letter_Button : MonoBehaviour {
 			Wrong.SetActive(false);
 		}
 		
-		G = GameObject.Find("Main Camera");
+		Main_Camera = GameObject.Find("Main Camera");
 		
 		
 		this.gameObject.GetComponent<Button>().onClick.AddListener( () => {Clicked(); } ); 
@@ -40,7 +40,7 @@ public class Letter_Button : MonoBehaviour {
 		GameObject.Find("Public_Script").GetComponent<Full_Screen_Ad>().show_full_screen_ad();
 		// Word always ends with the two-space separator, so dropping two characters leaves the
 		// slots only. For example, "***  **  " becomes "***  **".
-		string s_T = GameObject.Find("Word").GetComponent<Text>().text.Remove(GameObject.Find("Word").GetComponent<Text>().text.Length - 2);
+		string slots = GameObject.Find("Word").GetComponent<Text>().text.Remove(GameObject.Find("Word").GetComponent<Text>().text.Length - 2);
 		
 		
 		if(name=="Erase")
@@ -49,21 +49,21 @@ public class Letter_Button : MonoBehaviour {
 			{
 				// Stepping back onto a gap skips the two separator spaces. At pos 0 the index is
 				// -1, which throws and is ignored.
-				if(s_T[G.GetComponent<Start_Game>().pos - 1].ToString()==" ")
-				{ G.GetComponent<Start_Game>().pos = G.GetComponent<Start_Game>().pos - 2; }
+				if(slots[Main_Camera.GetComponent<Start_Game>().pos - 1].ToString()==" ")
+				{ Main_Camera.GetComponent<Start_Game>().pos = Main_Camera.GetComponent<Start_Game>().pos - 2; }
 			}
 			catch{}
 			
-			G.GetComponent<Start_Game>().pos = G.GetComponent<Start_Game>().pos - 1;
-			if(G.GetComponent<Start_Game>().pos < 0){ G.GetComponent<Start_Game>().pos = 0; }
+			Main_Camera.GetComponent<Start_Game>().pos = Main_Camera.GetComponent<Start_Game>().pos - 1;
+			if(Main_Camera.GetComponent<Start_Game>().pos < 0){ Main_Camera.GetComponent<Start_Game>().pos = 0; }
 			
 			// Typing never moves past the last slot. If that slot is filled, the cursor goes back
 			// onto it so Erase clears it.
-			if(G.GetComponent<Start_Game>().pos == s_T.Length - 2 & s_T[G.GetComponent<Start_Game>().pos + 1] != '*')
-			{ G.GetComponent<Start_Game>().pos = G.GetComponent<Start_Game>().pos + 1; }
+			if(Main_Camera.GetComponent<Start_Game>().pos == slots.Length - 2 & slots[Main_Camera.GetComponent<Start_Game>().pos + 1] != '*')
+			{ Main_Camera.GetComponent<Start_Game>().pos = Main_Camera.GetComponent<Start_Game>().pos + 1; }
 			
 			
-			GameObject.Find("Word").GetComponent<Text>().text = Change_Letter(GameObject.Find("Word").GetComponent<Text>().text, G.GetComponent<Start_Game>().pos, "*");
+			GameObject.Find("Word").GetComponent<Text>().text = Change_Letter(GameObject.Find("Word").GetComponent<Text>().text, Main_Camera.GetComponent<Start_Game>().pos, "*");
 			return;
 		}
 		
@@ -77,12 +77,12 @@ public class Letter_Button : MonoBehaviour {
 		
 		if(name=="Clear")
 		{
-			G.GetComponent<Start_Game>().pos = 0;
+			Main_Camera.GetComponent<Start_Game>().pos = 0;
 			GameObject.Find("Word").GetComponent<Text>().text = string.Empty;
 			
-			foreach(string _ss in G.GetComponent<Start_Game>().Answer.Split(' '))
+			foreach(string word in Main_Camera.GetComponent<Start_Game>().Answer.Split(' '))
 			{
-				for(int i=0; i < _ss.Length; i++)
+				for(int i=0; i < word.Length; i++)
 				{ GameObject.Find("Word").GetComponent<Text>().text = GameObject.Find("Word").GetComponent<Text>().text + "*"; }
 				
 				GameObject.Find("Word").GetComponent<Text>().text = GameObject.Find("Word").GetComponent<Text>().text + "  ";
@@ -91,13 +91,13 @@ public class Letter_Button : MonoBehaviour {
 		}
 		
 		// A cursor resting on a gap jumps over the two spaces to the next word.
-		if(s_T[G.GetComponent<Start_Game>().pos].ToString()==" ")
-		{ G.GetComponent<Start_Game>().pos = G.GetComponent<Start_Game>().pos + 2; }
+		if(slots[Main_Camera.GetComponent<Start_Game>().pos].ToString()==" ")
+		{ Main_Camera.GetComponent<Start_Game>().pos = Main_Camera.GetComponent<Start_Game>().pos + 2; }
 		
-		GameObject.Find("Word").GetComponent<Text>().text = Change_Letter(GameObject.Find("Word").GetComponent<Text>().text, G.GetComponent<Start_Game>().pos, name);
+		GameObject.Find("Word").GetComponent<Text>().text = Change_Letter(GameObject.Find("Word").GetComponent<Text>().text, Main_Camera.GetComponent<Start_Game>().pos, name);
 		
 		// The cursor stays on the final slot, so further letters overwrite it.
-		if(G.GetComponent<Start_Game>().pos != s_T.Length - 1){ G.GetComponent<Start_Game>().pos = G.GetComponent<Start_Game>().pos + 1; }
+		if(Main_Camera.GetComponent<Start_Game>().pos != slots.Length - 1){ Main_Camera.GetComponent<Start_Game>().pos = Main_Camera.GetComponent<Start_Game>().pos + 1; }
 		
 		return;
 	}
@@ -106,7 +106,7 @@ public class Letter_Button : MonoBehaviour {
 	void Check()
 	{
 		int miss = 0;
-		string ans = G.GetComponent<Start_Game>().Answer.Replace(" ",string.Empty).Trim().ToUpper();
+		string ans = Main_Camera.GetComponent<Start_Game>().Answer.Replace(" ",string.Empty).Trim().ToUpper();
 		string you = GameObject.Find("Word").GetComponent<Text>().text.Replace(" ",string.Empty).Trim();
 		
 		for(int i = 0; i < ans.Length; i++)
@@ -125,13 +125,13 @@ public class Letter_Button : MonoBehaviour {
 			Right.GetComponent<Animator>().Play("Wrong",0);
 			Right.GetComponent<AudioSource>().Play();
 			
-			G.GetComponent<Start_Game>().level = G.GetComponent<Start_Game>().level + 1;
-			PlayerPrefs.SetInt("level",G.GetComponent<Start_Game>().level);
+			Main_Camera.GetComponent<Start_Game>().level = Main_Camera.GetComponent<Start_Game>().level + 1;
+			PlayerPrefs.SetInt("level",Main_Camera.GetComponent<Start_Game>().level);
 			// An unset balance counts as 5 coins, and each solve earns one.
 			PlayerPrefs.SetInt("Coins",PlayerPrefs.GetInt("Coins",5) + 1);
 			
 			
-			G.GetComponent<Start_Game>().load_word();
+			Main_Camera.GetComponent<Start_Game>().load_word();
 			
 		}
 		else

@@ -84,9 +84,9 @@ public class Start_Game : MonoBehaviour {
 		
 		// Each word becomes one '*' per letter plus two spaces, so "RED CAR" gives "***  ***  ".
 		// Letter_Button relies on this layout.
-		foreach(string _ss in Answer.Split(' '))
+		foreach(string word in Answer.Split(' '))
 		{
-			for(int i=0; i < _ss.Length; i++)
+			for(int i=0; i < word.Length; i++)
 			{ GameObject.Find("Word").GetComponent<Text>().text = GameObject.Find("Word").GetComponent<Text>().text + "*"; }
 			
 			GameObject.Find("Word").GetComponent<Text>().text = GameObject.Find("Word").GetComponent<Text>().text + "  ";

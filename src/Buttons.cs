@@ -113,7 +113,6 @@ public class Buttons : MonoBehaviour {
 
         if (gameObject.name == "Exit") {
             Application.Quit();
-            Application.Quit();
             Debug.Log ("l");
 
         } else if (gameObject.name == "Start") {

@@ -154,19 +154,16 @@ public class Letter_Button : MonoBehaviour {
 	{
 		ns = string.Empty;
 		int a = 0;
-		char ch;
 		
 		foreach(char c in Text)
 		{
-			ch = c;
-			
 			if(a == Letter_Pos)
 			{
 				ns = ns + New_Letter;
 			}
 			else
 			{
-				ns = ns + ch.ToString();
+				ns = ns + c.ToString();
 			}
 			a++;
 		}

@@ -10,7 +10,6 @@ public class music_but : MonoBehaviour {
 		if(GameObject.Find("Public_Script").GetComponent<AudioSource>().isPlaying){ this.gameObject.GetComponentInChildren<Text>().text = "Music : ON"; }
 		else
 		{
-			this.gameObject.GetComponentInChildren<Text>().text = "Music : ON";;
 			this.gameObject.GetComponentInChildren<Text>().text = "Music : OFF";
 		}
 
